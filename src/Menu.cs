@@ -590,6 +590,7 @@ public class Menu : MonoBehaviour {
   // Reset Jant
   void ResetJant()
   {
+      foreach (GameObject [] j in new [] { j_0, j_1, j_2, j_3, j_4 }) ResetArray(j);
   }
 
   // Set Array

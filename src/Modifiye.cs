@@ -181,6 +181,7 @@ using UnityEngine;
    // Reset Jant
    void ResetJant()
    {
+       foreach (GameObject [] j in new [] { j_0, j_1, j_2, j_3, j_4 }) foreach (GameObject g in j) g.SetActive(false);
    }
 
    // Set Jant

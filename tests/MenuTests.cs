@@ -73,6 +73,7 @@ public class MenuTests : Play
         Do("press OpenLevel.openScene Menu", "wait 1.1");
         Assert.Equal(C(0, 120, 200, 255), Paint("govde", "_DiffuseColor"));
         Assert.Equal(C(255, 255, 130, 50), Paint("cam", "_Color"));
+        Assert.Equal(new[] { "jant_1_0", "jant_1_1" }, ActiveNames("jant_"));
         Assert.Equal(new[] { "spoyler_2" }, ActiveNames("spoyler_"));
         Assert.Equal(new[] { 0.2f, 0.2f, 0.25f, 0.25f }, Wheels());
         Assert.Equal(0.3f, Obj("sound").GetComponent<Slider>().value);
