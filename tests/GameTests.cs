@@ -6,11 +6,13 @@ using Xunit;
 
 public class GameTests : Play
 {
+    static string ManagersOn() { return string.Join(" ", ActiveNames("gameManager_").Concat(ActiveNames("spawner"))); }
+
     void Mode(string commands, string on, string clones)
     {
         Game.Start();
         Do(commands.Split(','));
-        Assert.Equal(on, string.Join(" ", ActiveNames("gameManager_").Concat(ActiveNames("spawner"))));
+        Assert.Equal(on, ManagersOn());
         Assert.Equal(clones, string.Join(" ", Engine.objects.Where(g => g.name.EndsWith("(Clone)")).Select(g => g.name)));
     }
 
@@ -24,7 +26,7 @@ public class GameTests : Play
         Mode("press Menu.Career,press Level_Career.SelectLevel 1", "gameManager_career spawner", "career_level_1(Clone) map_0(Clone)");
         Game.Start();
         Do("press Menu.Free");
-        Assert.Equal("gameManager_free spawner", string.Join(" ", ActiveNames("gameManager_").Concat(ActiveNames("spawner"))));
+        Assert.Equal("gameManager_free spawner", ManagersOn());
         Assert.NotNull(Obj("addTime(Clone)"));
     }
 
