@@ -8,7 +8,6 @@ using UnityEngine;
 
     // Plaka
     public TextMesh plaka;
-    string plakaString;
 
     // Suspansion
     public WheelCollider [] wc;
@@ -37,9 +36,8 @@ using UnityEngine;
     // Use this for initialization
     void Start () {
 
-        // PlakaString
-        plakaString = PlayerPrefs.GetString("plaka", "ABC 123");
-        plaka.text = plakaString;
+        // Plaka
+        plaka.text = PlayerPrefs.GetString("plaka", "ABC 123");
 
         // Suspansiyon
         if (wc != null && wc.Length == 4)
