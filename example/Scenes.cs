@@ -120,7 +120,7 @@ public static class Scenes
         round.collected = Add<Text>("collected", round.finished);
 
         level.lvl_checkpoint = new GameObject[40];
-        for (int i = 0; i < 40; i++)
+        for (int i = 0; i < level.lvl_checkpoint.Length; i++)
         {
             GameObject cp = Obj("cp_level_" + i);
             cp.AddComponent<Checkpoint>();
@@ -129,7 +129,7 @@ public static class Scenes
         }
         level.lvl_park = new GameObject[2];
         level.lvl_career = new GameObject[2];
-        for (int i = 0; i < 2; i++)
+        for (int i = 0; i < level.lvl_park.Length; i++)
         {
             GameObject park = Obj("park_level_" + i);
             Trigger("engel", park, tag: "fail");
